@@ -1,10 +1,8 @@
 using System;
 using System.Linq;
 using System.Xml;
-using SeleniumForm.InspectorsAndTools;
 using System.Windows.Forms;
 using System.IO;
-using SeleniumForm.HelpersClasses;
 using selen_form_lib;
 
 namespace SeleniumForm.Config

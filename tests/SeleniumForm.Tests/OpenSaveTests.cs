@@ -1,0 +1,57 @@
+using System.Xml;
+using SeleniumForm.Config;
+using Xunit;
+
+namespace SeleniumForm.Tests
+{
+    public class OpenSaveTests : WorkFolder
+    {
+        [Fact]
+        public void ValidFileOpens()
+        {
+            string path = Write("tests.xml", "<tests name=\"set\"><test name=\"login\" screen_error=\"false\"><browsers wait=\"3\"><browser name=\"chrome\" /></browsers>"
+                + "<test-cases><test-case action=\"go\" method=\" \" params=\"\" value=\"http://localhost/\">Открыть</test-case></test-cases></test></tests>");
+
+            Assert.True(new ValidateTestFile().ValidateFile(path));
+            TestFile.Load(path);
+
+            Assert.Equal(new[] { "login" }, TestFile.GetNamesTests());
+            Assert.Equal(new[] { "chrome" }, TestFile.GetAllBrowsersName("login"));
+            Assert.Equal("http://localhost/", TestFile.GetTestCaseAttributeValue("login", 0, "value"));
+        }
+
+        [Fact]
+        public void InvalidFileIsRefusedWithItsMessage()
+        {
+            var validate = new ValidateTestFile();
+            Assert.False(validate.ValidateFile(Write("bad.xml", "<tests name=\"set\"><test name=\"t\"><browsers wait=\"3\" /><test-cases /></test></tests>")));
+            Assert.Contains("Test attribute 'screen_error' not found", validate.ReturnTextError());
+
+            Assert.False(validate.ValidateFile(Write("browser.xml", "<tests name=\"set\"><test name=\"t\" screen_error=\"true\"><browsers wait=\"3\"><browser name=\"safari\" /></browsers><test-cases /></test></tests>")));
+            Assert.Contains("Unknown browser 'safari'", validate.ReturnTextError());
+        }
+
+        [Fact]
+        public void SaveAndRevert()
+        {
+            TestFile.Load(null);
+            TestFile.EditTestsName("saved");
+            Assert.True(TestFile.Compare());
+
+            TestFile.SetScreenError("test1", false);
+            Assert.False(TestFile.Compare());
+            TestFile.Save("saved.xml");
+            Assert.True(TestFile.Compare());
+
+            TestFile.SetScreenError("test1", true);
+            TestFile.CancelSave();
+            Assert.False(TestFile.GetScreenError("test1"));
+            Assert.True(TestFile.Compare());
+
+            var saved = new XmlDocument();
+            saved.Load("saved.xml");
+            Assert.Equal("saved", saved.DocumentElement.GetAttribute("name"));
+            Assert.Equal("false", ((XmlElement)saved.GetElementsByTagName("test")[0]).GetAttribute("screen_error"));
+        }
+    }
+}
