@@ -199,7 +199,7 @@ namespace SeleniumForm.MainForm
             selectIndex = Math.Max(0, Math.Min(selectIndex, TestsGrid.Rows.Count - 1));
             TestsGrid.CurrentCell = TestsGrid.Rows[selectIndex].Cells[1];
             SelectTest();
-            Text = "SeleniumForm - " + (pathTestFile ?? "");
+            Text = pathTestFile == null ? "SeleniumForm" : "SeleniumForm - " + pathTestFile;
         }
 
         private void SelectTest()
@@ -462,11 +462,32 @@ namespace SeleniumForm.MainForm
             }
         }
 
-        private void CasesGrid_CurrentCellDirtyStateChanged(object sender, EventArgs e)
+        private void CasesGrid_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
-            // Выбор в списке и отметка применяются сразу, а не при уходе из ячейки
-            if (CasesGrid.CurrentCell.ColumnIndex < 3)
-                CasesGrid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            if (e.ColumnIndex != 1 && e.ColumnIndex != 2)
+                return;
+            // Список в ячейке таблицы под Mono не редактируется, поэтому выбор идет в списке над ячейкой
+            e.Cancel = true;
+            var cell = (DataGridViewComboBoxCell)CasesGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
+            CellComboBox.Items.Clear();
+            CellComboBox.Items.AddRange(cell.Items.Cast<object>().ToArray());
+            CellComboBox.SelectedItem = cell.Value;
+            CellComboBox.Bounds = CasesGrid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+            CellComboBox.Tag = cell;
+            CellComboBox.Visible = true;
+            CellComboBox.Focus();
+            CellComboBox.DroppedDown = true;
+        }
+
+        private void CellComboBox_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            ((DataGridViewCell)CellComboBox.Tag).Value = CellComboBox.SelectedItem;
+            CellComboBox.Visible = false;
+        }
+
+        private void CellComboBox_Leave(object sender, EventArgs e)
+        {
+            CellComboBox.Visible = false;
         }
 
         private void CasesGrid_CellValueChanged(object sender, DataGridViewCellEventArgs e)
