@@ -60,5 +60,35 @@ namespace SeleniumForm.Tests
             Assert.True(System.IO.File.Exists("fail_chrome_2.png"));
             Assert.Equal("skip", tests[1].ChildNodes[2].Attributes["success"].Value);
         }
+
+        [Fact]
+        public void OnceVariablesKeepOneValueAndAlwaysVariablesChange()
+        {
+            string page = Write("page.html", "<html><body><input id=\"a\" /><input id=\"b\" /></body></html>");
+            string check = "var a = document.getElementById('a').value, b = document.getElementById('b').value;";
+            string path = Write("tests.xml", "<tests name=\"set\"><variables>"
+                + "<variable name=\"once\" method=\"guid_once\"></variable><variable name=\"always\" method=\"guid_always\"></variable>"
+                + "<variable name=\"number\" method=\"random_always\">5:5</variable><variable name=\"word\" method=\"random_once(text)\">only</variable></variables>"
+                + "<test name=\"vars\" screen_error=\"false\" close_browser=\"true\">" + browser + "<test-cases>"
+                + "<test-case action=\"go\" method=\" \" params=\"\" value=\"file://" + page + "\"></test-case>"
+                + "<test-case action=\"text\" method=\"id\" params=\"a\" value=\"{once}\"></test-case>"
+                + "<test-case action=\"text\" method=\"id\" params=\"b\" value=\"{once}\"></test-case>"
+                + "<test-case action=\"jscript\" method=\" \" params=\"\" value=\"" + check + " if (a != b || a.length != 36) throw 'once';\"></test-case>"
+                + "<test-case action=\"clean\" method=\"id\" params=\"a\" value=\"\"></test-case>"
+                + "<test-case action=\"text\" method=\"id\" params=\"a\" value=\"{always}\"></test-case>"
+                + "<test-case action=\"jscript\" method=\" \" params=\"\" value=\"" + check + " if (a == b || a.length != 36) throw 'always';\"></test-case>"
+                + "<test-case action=\"clean\" method=\"css\" params=\"#a\" value=\"\"></test-case>"
+                + "<test-case action=\"text\" method=\"xpath\" params=\"//input[1]\" value=\"{number}-{word}-{none}\"></test-case>"
+                + "<test-case action=\"compare\" method=\"id\" params=\"a\" value=\"5-only-{none}\"></test-case>"
+                + "</test-cases></test></tests>");
+            TestFile.Load(path);
+
+            TestRunner.Run(TestFile.GetSelectedTests(new string[0]), Const.nameTestResult);
+
+            var result = new XmlDocument();
+            result.Load(Const.nameTestResult);
+            Assert.Equal("true", result.DocumentElement.GetAttribute("success"));
+            Assert.Equal(10, result.GetElementsByTagName("command").Count);
+        }
     }
 }
