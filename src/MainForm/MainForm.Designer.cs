@@ -309,6 +309,7 @@ namespace SeleniumForm.MainForm
             this.CasesGrid.Size = new System.Drawing.Size(720, 397);
             this.CasesGrid.TabIndex = 7;
             this.CasesGrid.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.CasesGrid_CellBeginEdit);
+            this.CasesGrid.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.CasesGrid_CellMouseDown);
             this.CasesGrid.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.CasesGrid_CellValueChanged);
             // 
             // caseSelect

@@ -590,6 +590,13 @@ namespace SeleniumForm.MainForm
             LoadCases(CasesGrid.RowCount);
         }
 
+        private void CasesGrid_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            // Контекстное меню работает со строкой, по которой щелкнули
+            if (e.Button == MouseButtons.Right && e.RowIndex >= 0 && e.ColumnIndex >= 0)
+                CasesGrid.CurrentCell = CasesGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
+        }
+
         private void CasesContextMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
             if (CasesGrid.CurrentRow == null)

@@ -146,6 +146,9 @@ namespace SeleniumForm.RefCases
             // Reloaded after the writes above so the new reference is visible once the dialog
             // closes.
             ConfigFile.LoadConfigFile();
+            // Set last: Mono closes a modal form as soon as its DialogResult is set, before the
+            // fields above would be read.
+            DialogResult = DialogResult.OK;
         }
 
         private void AddCaseOrElement_FormClosing(object sender, FormClosingEventArgs e)
@@ -274,7 +277,6 @@ namespace SeleniumForm.RefCases
             // 
             // AddButton
             // 
-            this.AddButton.DialogResult = DialogResult.OK;
             this.AddButton.Enabled = false;
             this.AddButton.Location = new Point(297, 12);
             this.AddButton.Name = "AddButton";

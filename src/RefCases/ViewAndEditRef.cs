@@ -168,6 +168,8 @@ namespace SeleniumForm.RefCases
             int RowIndex = e.ColumnIndex;
             if (RowIndex == 7)
             {
+                // The tick is only the cell's edited value until it is committed.
+                ElementGrid.CommitEdit(DataGridViewDataErrorContexts.Commit);
                 // Selecting column 6 and then column 7 again moves the selection off the checkbox
                 // and back; the tick value is read from the current row right after.
                 ElementGrid.Rows[ElementGrid.CurrentRow.Index].Cells[6].Selected = true;
