@@ -195,9 +195,9 @@ namespace SeleniumForm.MainForm
             TestsGrid.Rows.Clear();
             foreach (string name in TestFile.GetNamesTests())
                 TestsGrid.Rows.Add(true, name);
-            loading = false;
             selectIndex = Math.Max(0, Math.Min(selectIndex, TestsGrid.Rows.Count - 1));
             TestsGrid.CurrentCell = TestsGrid.Rows[selectIndex].Cells[1];
+            loading = false;
             SelectTest();
             Text = pathTestFile == null ? "SeleniumForm" : "SeleniumForm - " + pathTestFile;
         }

@@ -68,6 +68,18 @@ namespace SeleniumForm.Tests
                 TestFile.SetTestCaseAttributeValue("test1", row, attribute.Key, attribute.Value);
         }
 
+        /// <summary>
+        /// A new test set whose two steps became references to "open" and "send"
+        /// </summary>
+        private void TwoStepsSavedAsObjects(string sendType)
+        {
+            TestFile.Load(null);
+            AddStep(0, Step("go", " ", "", "http://localhost/", "Открыть"));
+            AddStep(1, Step("click", "id", "send", "", "Отправить"));
+            SaveAsObject("test-case", "open", 0);
+            SaveAsObject(sendType, "send", 1);
+        }
+
         [Fact]
         public void StepsSavedAsObjectsRunFromTheReopenedFile()
         {
@@ -104,11 +116,7 @@ namespace SeleniumForm.Tests
         [Fact]
         public void EditedAndDeletedEntriesReachTheWorkingCopy()
         {
-            TestFile.Load(null);
-            AddStep(0, Step("go", " ", "", "http://localhost/", "Открыть"));
-            AddStep(1, Step("click", "id", "send", "", "Отправить"));
-            SaveAsObject("test-case", "open", 0);
-            SaveAsObject("test-case", "send", 1);
+            TwoStepsSavedAsObjects("test-case");
 
             var objects = new NamespaceAndObject();
             objects.EditObject("site", "login.xml", "open", "value", "http://localhost/login", "test-case");
@@ -125,11 +133,7 @@ namespace SeleniumForm.Tests
         [Fact]
         public void PastedEntriesAreAppendedOrReplaceARow()
         {
-            TestFile.Load(null);
-            AddStep(0, Step("go", " ", "", "http://localhost/", "Открыть"));
-            AddStep(1, Step("click", "id", "send", "", "Отправить"));
-            SaveAsObject("test-case", "open", 0);
-            SaveAsObject("element", "send", 1);
+            TwoStepsSavedAsObjects("element");
             AddStep(2, Step("title", " ", "", "Вход", ""));
 
             Assert.Equal(1, Window.PasteRefs("test1", new[] { "site", "login.xml" }, Selected("element", "send", "", "id", "send", "", "")));
