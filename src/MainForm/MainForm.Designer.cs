@@ -47,7 +47,6 @@ namespace SeleniumForm.MainForm
             this.caseParams = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.caseValue = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.caseText = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.CellComboBox = new System.Windows.Forms.ComboBox();
             this.CasesContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.ShowInObjectsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.SaveAsCaseMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -301,14 +300,12 @@ namespace SeleniumForm.MainForm
             this.caseValue,
             this.caseText});
             this.CasesGrid.ContextMenuStrip = this.CasesContextMenu;
-            this.CasesGrid.Controls.Add(this.CellComboBox);
             this.CasesGrid.Location = new System.Drawing.Point(220, 113);
             this.CasesGrid.MultiSelect = false;
             this.CasesGrid.Name = "CasesGrid";
             this.CasesGrid.RowHeadersVisible = false;
             this.CasesGrid.Size = new System.Drawing.Size(720, 397);
             this.CasesGrid.TabIndex = 7;
-            this.CasesGrid.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.CasesGrid_CellBeginEdit);
             this.CasesGrid.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.CasesGrid_CellMouseDown);
             this.CasesGrid.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.CasesGrid_CellValueChanged);
             // 
@@ -350,15 +347,6 @@ namespace SeleniumForm.MainForm
             this.caseText.Name = "caseText";
             this.caseText.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.caseText.Width = 140;
-            // 
-            // CellComboBox
-            // 
-            this.CellComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.CellComboBox.Name = "CellComboBox";
-            this.CellComboBox.TabIndex = 0;
-            this.CellComboBox.Visible = false;
-            this.CellComboBox.SelectionChangeCommitted += new System.EventHandler(this.CellComboBox_SelectionChangeCommitted);
-            this.CellComboBox.Leave += new System.EventHandler(this.CellComboBox_Leave);
             // 
             // CasesContextMenu
             // 
@@ -520,7 +508,6 @@ namespace SeleniumForm.MainForm
         private System.Windows.Forms.DataGridViewTextBoxColumn caseParams;
         private System.Windows.Forms.DataGridViewTextBoxColumn caseValue;
         private System.Windows.Forms.DataGridViewTextBoxColumn caseText;
-        private System.Windows.Forms.ComboBox CellComboBox;
         private System.Windows.Forms.ContextMenuStrip CasesContextMenu;
         private System.Windows.Forms.ToolStripMenuItem ShowInObjectsMenuItem;
         private System.Windows.Forms.ToolStripMenuItem SaveAsCaseMenuItem;

@@ -50,6 +50,9 @@ namespace SeleniumForm.MainForm
 
         private void MainForm_Load(object sender, EventArgs e)
         {
+            // Под Mono первое редактирование списка в ячейке создает BindingContext формы, что
+            // прерывает это редактирование; созданный заранее, он позволяет выбирать прямо в ячейке
+            _ = BindingContext;
             if (!ConfigFile.LoadConfigFile())
             {
                 MessageBox.Show(ConfigFile.ReturnError());
@@ -90,6 +93,9 @@ namespace SeleniumForm.MainForm
         /// <returns>false - сохранение отменено</returns>
         private bool SaveTestFile(bool saveAs)
         {
+            // Значение ячейки, которую еще редактируют, попадает в TestFile только по окончании правки
+            TestsGrid.EndEdit();
+            CasesGrid.EndEdit();
             if (saveAs || pathTestFile == null)
             {
                 if (SaveTestFileDialog.ShowDialog(this) != DialogResult.OK)
@@ -449,8 +455,6 @@ namespace SeleniumForm.MainForm
             }
             else if (row.Cells[1].Value != null)
             {
-                if (row.Cells[1].Value.Equals(caseGrid.itemOpenInNewTab))
-                    return;
                 int activeFields = caseGrid.GetNumberActiveField(row.Cells[1].Value.ToString());
                 locked[2] = locked[3] = activeFields == 2;
                 locked[4] = activeFields == 3;
@@ -460,34 +464,6 @@ namespace SeleniumForm.MainForm
                 row.Cells[i].ReadOnly = locked[i];
                 row.Cells[i].Style.BackColor = locked[i] ? Color.LightGray : Color.White;
             }
-        }
-
-        private void CasesGrid_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
-        {
-            if (e.ColumnIndex != 1 && e.ColumnIndex != 2)
-                return;
-            // Список в ячейке таблицы под Mono не редактируется, поэтому выбор идет в списке над ячейкой
-            e.Cancel = true;
-            var cell = (DataGridViewComboBoxCell)CasesGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
-            CellComboBox.Items.Clear();
-            CellComboBox.Items.AddRange(cell.Items.Cast<object>().ToArray());
-            CellComboBox.SelectedItem = cell.Value;
-            CellComboBox.Bounds = CasesGrid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
-            CellComboBox.Tag = cell;
-            CellComboBox.Visible = true;
-            CellComboBox.Focus();
-            CellComboBox.DroppedDown = true;
-        }
-
-        private void CellComboBox_SelectionChangeCommitted(object sender, EventArgs e)
-        {
-            ((DataGridViewCell)CellComboBox.Tag).Value = CellComboBox.SelectedItem;
-            CellComboBox.Visible = false;
-        }
-
-        private void CellComboBox_Leave(object sender, EventArgs e)
-        {
-            CellComboBox.Visible = false;
         }
 
         private void CasesGrid_CellValueChanged(object sender, DataGridViewCellEventArgs e)

@@ -19,6 +19,9 @@ namespace SeleniumForm.MainForm
         }
         private void VariablesForm_Load(object sender, EventArgs e)
         {
+            // Under Mono the first edit of a combo box cell creates the form's BindingContext, which
+            // ends that edit with no editing control; created here, the method list opens and commits.
+            _ = BindingContext;
             Dictionary<string, string[]> variables = TestFile.GetVariables();
             if (variables != null)
             {

@@ -195,6 +195,8 @@ namespace SeleniumForm.RefCases
             // break LoadXml.
             xDoc.LoadXml(String.Format(defaultObject, objectName));
             xDoc.Save(ConfigFile.GetPathNamespace() + namespaceName + os + objectName);            
+            // A new object holds no entries yet
+            ClearNameElementAndCase();
         }
 
         public Dictionary<string, Dictionary<string, string[]>> GetValueElementOrCase(string namespaceName, string objectName, string type)

@@ -103,10 +103,11 @@ namespace SeleniumForm.TestForm
 
                 // Keys that exist only in the test file are appended to the config as well. This
                 // keeps grid row i matching config entry i for later index-based edits.
+                // They are the test's own options, so they are listed checked.
                 configOptions = testOptions.Keys.ToArray();
                 for (int i = 0; i < configOptions.Length; i++)
                 {
-                    ParamsGrid.Rows.Add(configOptions[i], testOptions[configOptions[i]], false);
+                    ParamsGrid.Rows.Add(configOptions[i], testOptions[configOptions[i]], true);
                     ConfigFile.AddBrowserOption(this.Text, configOptions[i]);
                 }
 

@@ -30,7 +30,6 @@ namespace SeleniumForm.Tests
             {
                 objects.CreateNamespace("site");
                 objects.CreateNewObject("site", "login.xml");
-                objects.ClearNameElementAndCase();
             }
             else
             {
@@ -128,6 +127,22 @@ namespace SeleniumForm.Tests
             Assert.Equal(new[] { "open" }, objects.GetValueElementOrCase("site", "login.xml", "test-case")["test-case"]["name"]);
             Assert.Equal("http://localhost/login", TestFile.GetTestCaseAttributeValue("test1", 0, "value"));
             Assert.Equal(new[] { "Вход" }, TestFile.GetTextTestCases("test1"));
+        }
+
+        [Fact]
+        public void EntryGoesIntoANewObjectAfterAnotherWasChosen()
+        {
+            TwoStepsSavedAsObjects("test-case");
+
+            // The dialog first filled the names of site/login.xml, then the namespace was retyped
+            var objects = new NamespaceAndObject();
+            objects.FillNameElementAndCase("site", "login.xml");
+            objects.CreateNamespace("shop");
+            objects.CreateNewObject("shop", "cart.xml");
+            objects.AddCaseOrElement("test-case", "shop", "cart.xml", "open", Step("go", " ", "", "http://localhost/", "Открыть"));
+            Assert.True(ConfigFile.LoadConfigFile());
+
+            Assert.Equal(new[] { "open" }, new NamespaceAndObject().GetValueElementOrCase("shop", "cart.xml", "test-case")["test-case"]["name"]);
         }
 
         [Fact]
