@@ -24,9 +24,9 @@ namespace SeleniumForm.Config
         /// Matches a file entry by namespace path and file name; the path must match the stored
         /// attribute exactly, which is why callers try it with both slash styles.
         /// </summary>
-        private static string xpathCheckFile = "//namespaces/namespace[@name='{0}']/object[text()='{1}']";
+        private static string xpathCheckFile = "//namespaces/namespace[@name=\"{0}\"]/object[text()=\"{1}\"]";
         private static string xpathNamespaces = "//namespaces";
-        private static string xpathNamespace = "//namespace[@name='{0}']";
+        private static string xpathNamespace = "//namespace[@name=\"{0}\"]";
         //Конфигурация
         private static string pathConfig = "config/config.cfg";
         private static string tmpPathConfig = "";
@@ -276,11 +276,18 @@ namespace SeleniumForm.Config
         {
             string nameNamespace = pathNamespaces + Directory.GetParent(pathFile).Name;
             string fileName = Path.GetFileName(pathFile);
-            namespaceElement.SetAttribute(Const.atrName, nameNamespace);
             objectElement.InnerText = fileName;
-            // Appends a new namespace clone on each call, even when one with this name already
-            // exists.
-            configDoc.SelectSingleNode(xpathNamespaces).AppendChild(namespaceElement.Clone());
+            // A namespace already recorded under either separator is reused, not added again.
+            XmlNode namespaceNode = configDoc.SelectSingleNode(string.Format(xpathNamespace, nameNamespace))
+                ?? configDoc.SelectSingleNode(string.Format(xpathNamespace, nameNamespace.Replace(ch[1], ch[0])));
+            if (namespaceNode == null)
+            {
+                namespaceElement.SetAttribute(Const.atrName, nameNamespace);
+                namespaceNode = configDoc.SelectSingleNode(xpathNamespaces).AppendChild(namespaceElement.Clone());
+                namespaceElement.Attributes.RemoveNamedItem(Const.atrName);
+            }
+            namespaceNode.AppendChild(objectElement.Clone());
+            Directory.CreateDirectory(nameNamespace);
             fileName = nameNamespace + ch[1] + fileName;
             //копируем в папку config, если такой страницы еще нет
             if (!File.Exists(fileName.Replace(ch[1], ch[0])) && !File.Exists(fileName.Replace(ch[0], ch[1])))
@@ -300,9 +307,17 @@ namespace SeleniumForm.Config
             {
                 string nameNamespace = pathNamespaces + Directory.GetParent(pathFiles[i]).Name;
                 string fileName = Path.GetFileName(pathFiles[i]);
-                namespaceElement.SetAttribute(Const.atrName, nameNamespace);
                 objectElement.InnerText = fileName;
-                configDoc.SelectSingleNode(xpathNamespaces).AppendChild(namespaceElement.Clone());
+                XmlNode namespaceNode = configDoc.SelectSingleNode(string.Format(xpathNamespace, nameNamespace))
+                    ?? configDoc.SelectSingleNode(string.Format(xpathNamespace, nameNamespace.Replace(ch[1], ch[0])));
+                if (namespaceNode == null)
+                {
+                    namespaceElement.SetAttribute(Const.atrName, nameNamespace);
+                    namespaceNode = configDoc.SelectSingleNode(xpathNamespaces).AppendChild(namespaceElement.Clone());
+                    namespaceElement.Attributes.RemoveNamedItem(Const.atrName);
+                }
+                namespaceNode.AppendChild(objectElement.Clone());
+                Directory.CreateDirectory(nameNamespace);
                 fileName = nameNamespace + ch[1] + fileName;
                 //копируем в папку config, если такой страницы еще нет
                 if (!File.Exists(fileName.Replace(ch[1], ch[0])) && !File.Exists(fileName.Replace(ch[0], ch[1])))

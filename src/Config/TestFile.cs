@@ -1046,11 +1046,11 @@ namespace SeleniumForm.Config
                         break;
                 }
 
-                // The step at indexNewCase is moved in front of indexOldCase, which pushes the old
-                // step to indexOldCase+1, where it is removed. This counting assumes indexNewCase
-                // is after indexOldCase; when it is before, the move changes the positions.
-                obj.InsertBefore(obj.ChildNodes[indexNewCase],obj.ChildNodes[indexOldCase]);
-                obj.RemoveChild(obj.ChildNodes[indexOldCase + 1]);
+                // The step at indexNewCase is moved in front of the old step, which is then
+                // removed by reference, so the new step may lie above or below it.
+                XmlNode oldCase = obj.ChildNodes[indexOldCase];
+                obj.InsertBefore(obj.ChildNodes[indexNewCase], oldCase);
+                obj.RemoveChild(oldCase);
             }
         }
 

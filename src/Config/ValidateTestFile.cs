@@ -113,7 +113,7 @@ namespace SeleniumForm.Config
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                error = ex.ToString();
                 return false;
             }
         }
@@ -138,8 +138,8 @@ namespace SeleniumForm.Config
                 }
 
                 // Convert.ToBoolean accepts only "true" or "false", in any case, so any other
-                // value throws. That exception is caught and the test counts as invalid. A missing
-                // attribute also ends up in the catch.
+                // value throws. That exception is caught, its message kept, and the test counts as
+                // invalid. A missing attribute also ends up in the catch.
                 bool var = Convert.ToBoolean(currentTestAttributes.GetNamedItem("screen_error").Value);
                 string name = currentTestAttributes.GetNamedItem("name").Value;
 
@@ -147,6 +147,11 @@ namespace SeleniumForm.Config
                 return result;
 
 
+            }
+            catch (FormatException ex)
+            {
+                error += "\n" + ex.Message;
+                return false;
             }
             catch (Exception ex)
             {
@@ -290,9 +295,8 @@ namespace SeleniumForm.Config
             }
             catch (Exception ex)
             {
-                // Any exception replaces the error text with its details, and earlier messages are
-                // dropped.
-                error = ex.ToString();
+                // Any exception adds its details to the messages gathered so far.
+                error += "\n" + ex.ToString();
                 return false;
             }
         }

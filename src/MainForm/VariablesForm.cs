@@ -53,8 +53,7 @@ namespace SeleniumForm.MainForm
                 // variables share the same order; the row being edited may keep its own name.
                 if (i != VariablesGrid.CurrentRow.Index)
                 {
-                    // Every edited column goes through this check, so a value or text equal to
-                    // another variable's name is refused as well as a duplicate name.
+                    // Only the name column goes through this check, so a duplicate name is refused.
                     if (newVariableName.Equals(variables[i]))
                     {
                         rows = false;
@@ -171,7 +170,7 @@ namespace SeleniumForm.MainForm
                     // Unchanged text skips both the uniqueness check and the write.
                     if (!newValue.ToString().Equals(oldValue))
                     {
-                        if (CheckVariableName(newValue.ToString()))
+                        if (e.ColumnIndex != 0 || CheckVariableName(newValue.ToString()))
                         {
                             TestFile.EditVariable(nameColumns, newValue.ToString(), e.RowIndex);
                         }
@@ -279,9 +278,8 @@ namespace SeleniumForm.MainForm
                 TestFile.EditVariable("text", currentRow.Cells[2].Value.ToString(), currentRow.Index);
             }            
             TestFile.EditVariable("method", combobox.Text, currentRow.Index);
-            // The cell may not yet hold the new selection at this point, so the hint shown can lag
-            // behind the combo box text.
-            WriteFormat(currentRow.Cells[1].Value.ToString());
+            // The cell may not yet hold the new selection, so the hint follows the combo box text.
+            WriteFormat(combobox.Text);
         }
 
         private void textBox_KeyPress(object sender, KeyPressEventArgs e)

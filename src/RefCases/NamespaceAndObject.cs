@@ -31,6 +31,8 @@ namespace SeleniumForm.RefCases
                 os = "/";
             }
             UpdateObjects();
+            // No object is chosen yet, so both name lists start empty
+            ClearNameElementAndCase();
         }
 
         private string defaultObject = "<object name=\"{0}\"></object>";
@@ -129,9 +131,8 @@ namespace SeleniumForm.RefCases
 
         public void DeleteCaseOrElement(string namespaceName, string objectName, string type, string nameElement)
         {
-            // Removes from the outer map by element name, whose keys are only "element" and
-            // "test-case", so the cached name lists stay as they were.
-            nameElementAndCase.Remove(nameElement);
+            // The name leaves the cached list of its type.
+            nameElementAndCase[type].Remove(nameElement);
             XmlDocument selectObj = new XmlDocument();
             selectObj.XmlResolver = null;
             selectObj.Load(ConfigFile.GetPathNamespace() + namespaceName + os + objectName);
@@ -148,8 +149,8 @@ namespace SeleniumForm.RefCases
             selectObj.XmlResolver = null;
             selectObj.Load(ConfigFile.GetPathNamespace() + namespaceName + os + objectName);
             // An empty cache for this type is read as the file having no container yet, so one is
-            // created under the first object tag; FillNameElementAndCase or
-            // ClearNameElementAndCase must run first.
+            // created under the first object tag; FillNameElementAndCase must run first for an
+            // object that already holds entries.
             if (nameElementAndCase[type].Count == 0)
             {
                 XmlElement tags = null;

@@ -147,13 +147,13 @@ namespace SeleniumForm.Result
         {
             //set test name, total, failures and success of node xml:test-results
             ValuesTextbox.Text = "\n\nName:  " +
-                                testResult.ChildNodes[0].Attributes[1].Value +
+                                testResult.DocumentElement.Attributes[1].Value +
                                 "\n\nTotal:   " +
-                                testResult.ChildNodes[0].Attributes[3].Value +
+                                testResult.DocumentElement.Attributes[3].Value +
                                 "\n\nFailures:   " +
-                                testResult.ChildNodes[0].Attributes[0].Value +
+                                testResult.DocumentElement.Attributes[0].Value +
                                 "\n\nSuccess:   " +
-                                testResult.ChildNodes[0].Attributes[2].Value;
+                                testResult.DocumentElement.Attributes[2].Value;
         }
 
         /// <summary>

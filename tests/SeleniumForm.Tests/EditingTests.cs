@@ -71,6 +71,9 @@ namespace SeleniumForm.Tests
             TestFile.AddNewTestCase("test1", 0);
             Assert.True(Window.MoveCase("test1", 2, true));
             TestFile.DeleteCase("test1", 2);
+            // A step replaced by one above it
+            TestFile.AddNewTestCase("test1", 1);
+            TestFile.ReplaceCase("test1", 2, 1);
             SaveAndReopen();
 
             Dictionary<string, string[]> cases = TestFile.GetAllAttributesValuesAndTextWithTestsCases("test1");

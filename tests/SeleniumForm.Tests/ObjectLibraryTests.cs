@@ -121,7 +121,9 @@ namespace SeleniumForm.Tests
             objects.EditObject("site", "login.xml", "open", "value", "http://localhost/login", "test-case");
             objects.EditObject("site", "login.xml", "open", "text", "Вход", "test-case");
             TestFile.DeleteCase("test1", 1);
+            objects.FillNameElementAndCase("site", "login.xml");
             objects.DeleteCaseOrElement("site", "login.xml", "test-case", "send");
+            Assert.False(objects.CheckNameElementAndCase("send", "test-case"));
             TestFile.ReloadEdit();
 
             Assert.Equal(new[] { "open" }, objects.GetValueElementOrCase("site", "login.xml", "test-case")["test-case"]["name"]);
@@ -134,8 +136,10 @@ namespace SeleniumForm.Tests
         {
             TwoStepsSavedAsObjects("test-case");
 
-            // The dialog first filled the names of site/login.xml, then the namespace was retyped
+            // The dialog checks a name typed before any object was chosen
             var objects = new NamespaceAndObject();
+            Assert.False(objects.CheckNameElementAndCase("open", "test-case"));
+            // The dialog first filled the names of site/login.xml, then the namespace was retyped
             objects.FillNameElementAndCase("site", "login.xml");
             objects.CreateNamespace("shop");
             objects.CreateNewObject("shop", "cart.xml");

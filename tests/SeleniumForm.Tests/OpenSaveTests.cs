@@ -1,3 +1,4 @@
+using System.IO;
 using System.Xml;
 using SeleniumForm.Config;
 using Xunit;
@@ -18,6 +19,27 @@ namespace SeleniumForm.Tests
             Assert.Equal(new[] { "login" }, TestFile.GetNamesTests());
             Assert.Equal(new[] { "chrome" }, TestFile.GetAllBrowsersName("login"));
             Assert.Equal("http://localhost/", TestFile.GetTestCaseAttributeValue("login", 0, "value"));
+        }
+
+        [Fact]
+        public void ReferencedObjectsOutsideTheConfigAreCopiedIntoIt()
+        {
+            Directory.CreateDirectory("pages");
+            Write("pages/login.xml", "<object name=\"login.xml\"><test-cases><test-case name=\"open\" action=\"go\" method=\" \" params=\"\" value=\"http://localhost/\">Открыть</test-case></test-cases></object>");
+            Write("pages/cart.xml", "<object name=\"cart.xml\"><test-cases><test-case name=\"open\" action=\"go\" method=\" \" params=\"\" value=\"http://localhost/cart\" /></test-cases></object>");
+            string path = Write("tests.xml", "<tests name=\"set\"><test name=\"login\" screen_error=\"false\"><browsers wait=\"3\"><browser name=\"chrome\" /></browsers><test-cases>"
+                + "<ref-case namespace=\"pages\" object=\"login.xml\" name=\"open\" /><ref-case namespace=\"pages\" object=\"cart.xml\" name=\"open\" /></test-cases></test></tests>");
+
+            Assert.True(new ValidateTestFile().ValidateFile(path));
+            Assert.True(ConfigFile.LoadConfigFile());
+            Assert.Equal(new[] { "pages" }, ConfigFile.GetNamespaces());
+            Assert.Equal(new[] { "login.xml", "cart.xml" }, ConfigFile.GetObjects("pages"));
+            Assert.True(File.Exists("config/namespaces/pages/cart.xml"));
+
+            Directory.CreateDirectory("more");
+            ConfigFile.AddFile(new[] { Write("more/a.xml", "<object name=\"a.xml\" />"), Write("more/b.xml", "<object name=\"b.xml\" />") });
+            Assert.Equal(new[] { "pages", "more" }, ConfigFile.GetNamespaces());
+            Assert.Equal(new[] { "a.xml", "b.xml" }, ConfigFile.GetObjects("more"));
         }
 
         [Fact]
