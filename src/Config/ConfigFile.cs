@@ -269,15 +269,10 @@ namespace SeleniumForm.Config
         }
         
         /// <summary>
-        /// Добавляет страницу в конфигурацию
+        /// Returns the namespace entry, recorded under either separator, or adds it.
         /// </summary>
-        /// <param name="pathFile">путь до файла</param>
-        public static void AddFile(string pathFile)
+        private static XmlNode GetOrAddNamespace(string nameNamespace)
         {
-            string nameNamespace = pathNamespaces + Directory.GetParent(pathFile).Name;
-            string fileName = Path.GetFileName(pathFile);
-            objectElement.InnerText = fileName;
-            // A namespace already recorded under either separator is reused, not added again.
             XmlNode namespaceNode = configDoc.SelectSingleNode(string.Format(xpathNamespace, nameNamespace))
                 ?? configDoc.SelectSingleNode(string.Format(xpathNamespace, nameNamespace.Replace(ch[1], ch[0])));
             if (namespaceNode == null)
@@ -286,7 +281,19 @@ namespace SeleniumForm.Config
                 namespaceNode = configDoc.SelectSingleNode(xpathNamespaces).AppendChild(namespaceElement.Clone());
                 namespaceElement.Attributes.RemoveNamedItem(Const.atrName);
             }
-            namespaceNode.AppendChild(objectElement.Clone());
+            return namespaceNode;
+        }
+
+        /// <summary>
+        /// Добавляет страницу в конфигурацию
+        /// </summary>
+        /// <param name="pathFile">путь до файла</param>
+        public static void AddFile(string pathFile)
+        {
+            string nameNamespace = pathNamespaces + Directory.GetParent(pathFile).Name;
+            string fileName = Path.GetFileName(pathFile);
+            objectElement.InnerText = fileName;
+            GetOrAddNamespace(nameNamespace).AppendChild(objectElement.Clone());
             Directory.CreateDirectory(nameNamespace);
             fileName = nameNamespace + ch[1] + fileName;
             //копируем в папку config, если такой страницы еще нет
@@ -308,15 +315,7 @@ namespace SeleniumForm.Config
                 string nameNamespace = pathNamespaces + Directory.GetParent(pathFiles[i]).Name;
                 string fileName = Path.GetFileName(pathFiles[i]);
                 objectElement.InnerText = fileName;
-                XmlNode namespaceNode = configDoc.SelectSingleNode(string.Format(xpathNamespace, nameNamespace))
-                    ?? configDoc.SelectSingleNode(string.Format(xpathNamespace, nameNamespace.Replace(ch[1], ch[0])));
-                if (namespaceNode == null)
-                {
-                    namespaceElement.SetAttribute(Const.atrName, nameNamespace);
-                    namespaceNode = configDoc.SelectSingleNode(xpathNamespaces).AppendChild(namespaceElement.Clone());
-                    namespaceElement.Attributes.RemoveNamedItem(Const.atrName);
-                }
-                namespaceNode.AppendChild(objectElement.Clone());
+                GetOrAddNamespace(nameNamespace).AppendChild(objectElement.Clone());
                 Directory.CreateDirectory(nameNamespace);
                 fileName = nameNamespace + ch[1] + fileName;
                 //копируем в папку config, если такой страницы еще нет
