@@ -15,10 +15,10 @@ namespace SeleniumForm.Config
     {
         private static XmlDocument configDoc = new XmlDocument();
         /// <summary>
-        /// Both separators, backslash first: code indexes ch[0] as '\\' and ch[1] as '/', so
-        /// reordering this array swaps every normalisation in the class.
+        /// Both separators, backslash first: code indexes separators[0] as '\\' and separators[1]
+        /// as '/', so reordering this array swaps every normalisation in the class.
         /// </summary>
-        public static readonly char[] ch = { '\\','/' };
+        public static readonly char[] separators = { '\\','/' };
         private static string error = "";
         /// <summary>
         /// Matches a file entry by namespace path and file name; the path must match the stored
@@ -40,7 +40,7 @@ namespace SeleniumForm.Config
         /// Ends with a trailing '/', so this expression is unusable on its own until a step is
         /// appended to it.
         /// </summary>
-        private static string xpathBrowserOptions = "//browsers/browser[@name='{0}']"+ch[1];
+        private static string xpathBrowserOptions = "//browsers/browser[@name='{0}']"+separators[1];
         //Дефолтная конфигурация
         private static string defaultConfig = "<config><namespaces></namespaces><browsers></browsers></config>";
         private const string optionText = "option";
@@ -73,7 +73,7 @@ namespace SeleniumForm.Config
                 #region Проверка существует ли папка с пространствами имен
                 //если папка с пространствами имен не найдена, создаем ее
                 if (!Directory.Exists((tmpPathNamespaces = pathNamespaces))
-                     && !Directory.Exists((tmpPathNamespaces = pathNamespaces.Replace(ch[1], ch[0]))))
+                     && !Directory.Exists((tmpPathNamespaces = pathNamespaces.Replace(separators[1], separators[0]))))
                 {
                     // Reached only when neither slash form exists; the backslash form is the one
                     // created, and tmpPathNamespaces keeps that form for later lookups.
@@ -84,7 +84,7 @@ namespace SeleniumForm.Config
 
                 // The backslash path is tried first; if neither exists, tmpPathConfig is left as
                 // the forward-slash path and the default document is saved there.
-                if (!(File.Exists((tmpPathConfig = pathConfig.Replace(ch[1],ch[0])))
+                if (!(File.Exists((tmpPathConfig = pathConfig.Replace(separators[1],separators[0])))
                      || File.Exists((tmpPathConfig = pathConfig))))
                 {
                     configDoc.LoadXml(defaultConfig);
@@ -155,7 +155,7 @@ namespace SeleniumForm.Config
             {
                 // Keeps only the last path segment, so "config/namespaces/login" and
                 // "config\namespaces\login" both yield "login".
-                result[i] = namespacesNode.ChildNodes[i].Attributes[Const.atrName].Value.Split(ch).Last();
+                result[i] = namespacesNode.ChildNodes[i].Attributes[Const.atrName].Value.Split(separators).Last();
             }
             return result;
         }
@@ -181,15 +181,15 @@ namespace SeleniumForm.Config
                     i--;
                     continue;
                 }
-                XmlNode objectNode = namespacesNode.ChildNodes[i];
-                for (int j = 0; j < objectNode.ChildNodes.Count; j++)
+                XmlNode namespaceNode = namespacesNode.ChildNodes[i];
+                for (int j = 0; j < namespaceNode.ChildNodes.Count; j++)
                 {
                     string strFile = namespacesNode.ChildNodes[i].Attributes.GetNamedItem(Const.atrName).Value
-                        + ch[1] + objectNode.ChildNodes[j].InnerText;
+                        + separators[1] + namespaceNode.ChildNodes[j].InnerText;
                     // A file counts as present if it exists under either separator style.
-                    if (!File.Exists(strFile.Replace(ch[0], ch[1])) && !File.Exists(strFile.Replace(ch[1], ch[0])))
+                    if (!File.Exists(strFile.Replace(separators[0], separators[1])) && !File.Exists(strFile.Replace(separators[1], separators[0])))
                     {
-                        objectNode.RemoveChild(objectNode.ChildNodes[j]);
+                        namespaceNode.RemoveChild(namespaceNode.ChildNodes[j]);
                         if (!needUpdate)
                             needUpdate = true;
                         // Same index correction as for namespaces after RemoveChild.
@@ -201,16 +201,16 @@ namespace SeleniumForm.Config
             if (Directory.Exists(tmpPathNamespaces))
             {
                 //берем все папки с пространствами имен внутри config
-                string[] paspaces = Directory.GetDirectories(tmpPathNamespaces);
+                string[] namespaceDirs = Directory.GetDirectories(tmpPathNamespaces);
                 //проверяем их наличие в конфигурации
-                for (int i = 0; i < paspaces.Length; i++)
+                for (int i = 0; i < namespaceDirs.Length; i++)
                 {
-                    string[] files = Directory.GetFiles(paspaces[i]);
+                    string[] files = Directory.GetFiles(namespaceDirs[i]);
                     //Заполняем пространство имен
-                    string namespaceDir = paspaces[i];      //берем полное имя папки пространства имен, такое что  config/namespaces/<namespace>
+                    string namespaceDir = namespaceDirs[i];      //берем полное имя папки пространства имен, такое что  config/namespaces/<namespace>
                     //нормализуем разделители слешей
-                    string tmpNameNamespace = namespaceDir.Replace(ch[0], ch[1]); //нормализованный прямыми слешами
-                    string tmpNameNamespaceBack = namespaceDir.Replace(ch[1], ch[0]); //нормализованный обратными
+                    string tmpNameNamespace = namespaceDir.Replace(separators[0], separators[1]); //нормализованный прямыми слешами
+                    string tmpNameNamespaceBack = namespaceDir.Replace(separators[1], separators[0]); //нормализованный обратными
                     
                     // Stored names may use either separator, so both forms are checked before a
                     // namespace is added.
@@ -226,8 +226,8 @@ namespace SeleniumForm.Config
                     for (int j = 0; j < files.Length; j++)
                     {
                         string fileName = Path.GetFileName(files[j]); // получаем имя файла со страницей которую нужно проверить
-                        tmpNameNamespace = namespaceDir.Replace(ch[1],ch[0]);
-                        tmpNameNamespaceBack = namespaceDir.Replace(ch[0], ch[1]);
+                        tmpNameNamespace = namespaceDir.Replace(separators[1],separators[0]);
+                        tmpNameNamespaceBack = namespaceDir.Replace(separators[0], separators[1]);
                         //если файла нет в конфигурации ни при одном варианте разделителей, добавляем его
                         if (namespacesNode.SelectSingleNode(string.Format(xpathCheckFile, tmpNameNamespace, fileName)) == null 
                             && namespacesNode.SelectSingleNode(string.Format(xpathCheckFile, tmpNameNamespaceBack, fileName)) == null)
@@ -236,7 +236,7 @@ namespace SeleniumForm.Config
                             // Appends to the forward-slash namespace entry; if that entry is
                             // stored only in the backslash form, this lookup returns null and
                             // throws.
-                            configDoc.SelectSingleNode(string.Format(xpathNamespace, namespaceDir.Replace(ch[0], ch[1])))
+                            configDoc.SelectSingleNode(string.Format(xpathNamespace, namespaceDir.Replace(separators[0], separators[1])))
                                 .AppendChild(objectElement.Clone());
                             if (!needUpdate)
                                 needUpdate = true;
@@ -261,8 +261,8 @@ namespace SeleniumForm.Config
             // maps to "config/namespaces/login".
             string nameNamespace = pathNamespaces + Directory.GetParent(pathFile).Name;//получаем имя родительского каталога для указанного файла
             string fileName = Path.GetFileName(pathFile);//получаем имя файла
-            if(configDoc.SelectSingleNode(string.Format(xpathCheckFile,nameNamespace.Replace(ch[0],ch[1]),fileName)) != null
-                || configDoc.SelectSingleNode(string.Format(xpathCheckFile,nameNamespace.Replace(ch[1],ch[0]),fileName)) != null)
+            if(configDoc.SelectSingleNode(string.Format(xpathCheckFile,nameNamespace.Replace(separators[0],separators[1]),fileName)) != null
+                || configDoc.SelectSingleNode(string.Format(xpathCheckFile,nameNamespace.Replace(separators[1],separators[0]),fileName)) != null)
                 return true;
             return false;
 
@@ -274,7 +274,7 @@ namespace SeleniumForm.Config
         private static XmlNode GetOrAddNamespace(string nameNamespace)
         {
             XmlNode namespaceNode = configDoc.SelectSingleNode(string.Format(xpathNamespace, nameNamespace))
-                ?? configDoc.SelectSingleNode(string.Format(xpathNamespace, nameNamespace.Replace(ch[1], ch[0])));
+                ?? configDoc.SelectSingleNode(string.Format(xpathNamespace, nameNamespace.Replace(separators[1], separators[0])));
             if (namespaceNode == null)
             {
                 namespaceElement.SetAttribute(Const.atrName, nameNamespace);
@@ -295,9 +295,9 @@ namespace SeleniumForm.Config
             objectElement.InnerText = fileName;
             GetOrAddNamespace(nameNamespace).AppendChild(objectElement.Clone());
             Directory.CreateDirectory(nameNamespace);
-            fileName = nameNamespace + ch[1] + fileName;
+            fileName = nameNamespace + separators[1] + fileName;
             //копируем в папку config, если такой страницы еще нет
-            if (!File.Exists(fileName.Replace(ch[1], ch[0])) && !File.Exists(fileName.Replace(ch[0], ch[1])))
+            if (!File.Exists(fileName.Replace(separators[1], separators[0])) && !File.Exists(fileName.Replace(separators[0], separators[1])))
                 File.Copy(pathFile, fileName);
             
             // Uses tmpPathConfig, the path found at load time, while the browser methods below
@@ -317,9 +317,9 @@ namespace SeleniumForm.Config
                 objectElement.InnerText = fileName;
                 GetOrAddNamespace(nameNamespace).AppendChild(objectElement.Clone());
                 Directory.CreateDirectory(nameNamespace);
-                fileName = nameNamespace + ch[1] + fileName;
+                fileName = nameNamespace + separators[1] + fileName;
                 //копируем в папку config, если такой страницы еще нет
-                if (!File.Exists(fileName.Replace(ch[1], ch[0])) && !File.Exists(fileName.Replace(ch[0], ch[1])))
+                if (!File.Exists(fileName.Replace(separators[1], separators[0])) && !File.Exists(fileName.Replace(separators[0], separators[1])))
                     File.Copy(pathFiles[i], fileName);
             }
             // Saved once after the whole batch, so an exception part-way through leaves earlier
@@ -350,11 +350,11 @@ namespace SeleniumForm.Config
         /// <param name="parameter">имя опции</param>
         public static void AddBrowserOption(string browserName, string parameter)
         {
-            XmlElement tmpNode = configDoc.CreateElement(optionText);
-            tmpNode.InnerText = parameter;
+            XmlElement optionNode = configDoc.CreateElement(optionText);
+            optionNode.InnerText = parameter;
 
             // Throws NullReferenceException when no browser with this name exists.
-            configDoc.SelectSingleNode(string.Format(xpathBrowser, browserName)).AppendChild(tmpNode);
+            configDoc.SelectSingleNode(string.Format(xpathBrowser, browserName)).AppendChild(optionNode);
 
             configDoc.Save(pathConfig);
         }

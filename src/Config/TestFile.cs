@@ -20,7 +20,7 @@ namespace SeleniumForm.Config
         /// Both slash kinds; namespace paths are normalised to '/' for building the name and turned
         /// back to '\' for loading the file.
         /// </summary>
-        private static readonly char[] ch = {'\\', '/'};
+        private static readonly char[] separators = {'\\', '/'};
         private const string xpathTestCaseObject = "//test-cases/test-case[@name='{0}']";
         private const string xpathElement = "//elements/element[@name='{0}']";
         private const string xpathTestCases = "//test[@name='{0}']//test-cases";
@@ -64,11 +64,11 @@ namespace SeleniumForm.Config
                 // Example: namespace "config\namespaces\a" and object "b.xml" give
                 // "config/namespaces/a/b.xml", which is then loaded as
                 // "config\namespaces\a\b.xml".
-                var nameRef = attrColl.GetNamedItem("namespace").Value.Replace(ch[0], ch[1]) + ch[1] +
+                var nameRef = attrColl.GetNamedItem("namespace").Value.Replace(separators[0], separators[1]) + separators[1] +
                               attrColl.GetNamedItem("object").Value;
                 // Loads the object file from disk for every reference, so a missing file throws
                 // and stops the whole working copy from being built.
-                configNameSpaceDoc.Load(nameRef.Replace(ch[1], ch[0]));
+                configNameSpaceDoc.Load(nameRef.Replace(separators[1], separators[0]));
                 XmlAttributeCollection gettest = null;
                 // Any other element name that matched the namespace filter is loaded but left
                 // unchanged.

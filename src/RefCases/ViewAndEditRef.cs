@@ -67,11 +67,11 @@ namespace SeleniumForm.RefCases
         {
             if (namespaceName != null)
             {
-                // Only the last segment of namespaceName after splitting on ConfigFile.ch[1] is
-                // looked up, because the namespace list holds short names. Setting the namespace
+                // Only the last segment of namespaceName after splitting on ConfigFile.separators[1]
+                // is looked up, because the namespace list holds short names. Setting the namespace
                 // fills the object list, setting the object enables the type box, and setting the
                 // type fills the grid, so these three assignments must stay in this order.
-                NamespaceComboBox.SelectedIndex = NamespaceComboBox.Items.IndexOf(namespaceName.Split(ConfigFile.ch[1]).Last());
+                NamespaceComboBox.SelectedIndex = NamespaceComboBox.Items.IndexOf(namespaceName.Split(ConfigFile.separators[1]).Last());
                 ObjectComboBox.SelectedIndex = ObjectComboBox.Items.IndexOf(objectname);
                 TypeComboBox.SelectedIndex=TypeComboBox.Items.IndexOf(firsttype);
                 for (int i = 0; i < ElementGrid.Rows.Count; i++)
