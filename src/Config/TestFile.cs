@@ -69,33 +69,33 @@ namespace SeleniumForm.Config
                 // Loads the object file from disk for every reference, so a missing file throws
                 // and stops the whole working copy from being built.
                 configNameSpaceDoc.Load(nameRef.Replace(separators[1], separators[0]));
-                XmlAttributeCollection gettest = null;
+                XmlAttributeCollection refAttributes = null;
                 // Any other element name that matched the namespace filter is loaded but left
                 // unchanged.
                 switch (refElements[i].Name)
                 {
                     case "ref-case":
                         {
-                            XmlNode getTestInInzoce = configNameSpaceDoc.SelectSingleNode(String.Format(
+                            XmlNode testCaseNode = configNameSpaceDoc.SelectSingleNode(String.Format(
                                 xpathTestCaseObject, attrColl.GetNamedItem("name").Value));
-                            gettest = getTestInInzoce.Attributes;
-                            ((XmlElement) refElements[i]).SetAttribute("action", gettest["action"].Value);
-                            ((XmlElement) refElements[i]).SetAttribute("method", gettest["method"].Value);
-                            ((XmlElement) refElements[i]).SetAttribute("params", gettest["params"].Value);
-                            ((XmlElement) refElements[i]).SetAttribute("value", gettest["value"].Value);
+                            refAttributes = testCaseNode.Attributes;
+                            ((XmlElement) refElements[i]).SetAttribute("action", refAttributes["action"].Value);
+                            ((XmlElement) refElements[i]).SetAttribute("method", refAttributes["method"].Value);
+                            ((XmlElement) refElements[i]).SetAttribute("params", refAttributes["params"].Value);
+                            ((XmlElement) refElements[i]).SetAttribute("value", refAttributes["value"].Value);
                             // Replaces the step text with the text of the referenced test case, so
                             // the working copy shows the object's step rather than what is stored
                             // in the test file.
-                            refElements[i].InnerText = getTestInInzoce.InnerText;
+                            refElements[i].InnerText = testCaseNode.InnerText;
                             break;
                         }
                     case "ref-element":
-                        gettest =
+                        refAttributes =
                             configNameSpaceDoc.SelectSingleNode(String.Format(xpathElement,
                                                                               attrColl.GetNamedItem("name").Value)).
                                 Attributes;
-                        ((XmlElement) refElements[i]).SetAttribute("method", gettest["method"].Value);
-                        ((XmlElement) refElements[i]).SetAttribute("params", gettest["params"].Value);
+                        ((XmlElement) refElements[i]).SetAttribute("method", refAttributes["method"].Value);
+                        ((XmlElement) refElements[i]).SetAttribute("params", refAttributes["params"].Value);
                         break;
                 }
             }
@@ -207,7 +207,7 @@ namespace SeleniumForm.Config
         /// <param name="text"></param>
         public static void AddVariable(string name, string method, string text)
         {           
-            XmlElement var = null;
+            XmlElement variable = null;
             XmlDocument document = null;
             // The check is made on editTestDoc only and the container is then created in both,
             // assuming both documents agree.
@@ -229,13 +229,13 @@ namespace SeleniumForm.Config
                                     document = editTestDoc;
                                      break;
                 }
-                var = document.CreateElement("variable");
-                var.SetAttribute("name", name);
-                var.SetAttribute("method", method);
-                var.InnerText = text;
+                variable = document.CreateElement("variable");
+                variable.SetAttribute("name", name);
+                variable.SetAttribute("method", method);
+                variable.InnerText = text;
                 // A clone is appended; the loop creates a separate element in each document
                 // because a node cannot be moved between documents.
-                document.GetElementsByTagName("variables")[0].AppendChild(var.Clone());
+                document.GetElementsByTagName("variables")[0].AppendChild(variable.Clone());
             }
         }
 
@@ -310,12 +310,12 @@ namespace SeleniumForm.Config
         public static string[] GetTextTestCases(string testName)
         {
             XmlNodeList testcases = editTestDoc.SelectSingleNode(String.Format(xpathTestCases, testName)).ChildNodes;
-            String[] testcasese = new string[testcases.Count];
+            String[] texts = new string[testcases.Count];
             for (int i = 0; i < testcases.Count; i++)
             {
-                testcasese[i] = testcases[i].InnerText;
+                texts[i] = testcases[i].InnerText;
             }
-            return testcasese;
+            return texts;
         }
 
         /// <summary>
@@ -459,24 +459,24 @@ namespace SeleniumForm.Config
         /// <param name="value"></param>
         public static void AddBrowserOptions(string nameTest, string nameBrowser, string options, string value)
         {
-            XmlNode parrent = null; // заглушка
+            XmlNode browser = null; // заглушка
             XmlElement elem = null; // заглушка
             for (int i = 0; i < 2; i++)
             {
                 switch (i)
                 {
                     case 0: elem = testDoc.CreateElement(optionText);
-                            parrent = testDoc.SelectSingleNode(String.Format(xpathBrowser, nameTest,nameBrowser));
+                            browser = testDoc.SelectSingleNode(String.Format(xpathBrowser, nameTest,nameBrowser));
                         break;
                     case 1: elem = editTestDoc.CreateElement(optionText);
-                            parrent = editTestDoc.SelectSingleNode(String.Format(xpathBrowser, nameTest, nameBrowser));
+                            browser = editTestDoc.SelectSingleNode(String.Format(xpathBrowser, nameTest, nameBrowser));
                         break;
                 }
                 elem.SetAttribute("name",options);
                 elem.SetAttribute("value",value);
                 // The element is cloned before being appended; the element created by
                 // CreateElement itself is never attached.
-                parrent.AppendChild(elem.Clone());
+                browser.AppendChild(elem.Clone());
             }
         }
 
@@ -488,17 +488,17 @@ namespace SeleniumForm.Config
         /// <param name="options"></param>
         public static void DeleteBrowserOptions(string nameTest,string nameBrowser, string options)
         {
-            XmlNode rmbrowser = null; // заглшука
+            XmlNode option = null; // заглшука
             for (int i = 0; i < 2; i++)
             {
                 switch (i)
                 {
                     // Throws if the option is missing, because RemoveChild does not accept null.
-                    case 0: rmbrowser =  testDoc.SelectSingleNode(String.Format(xpathOption, nameTest, nameBrowser,options)); 
-                            testDoc.SelectSingleNode(String.Format(xpathBrowser, nameTest, nameBrowser)).RemoveChild(rmbrowser);
+                    case 0: option =  testDoc.SelectSingleNode(String.Format(xpathOption, nameTest, nameBrowser,options)); 
+                            testDoc.SelectSingleNode(String.Format(xpathBrowser, nameTest, nameBrowser)).RemoveChild(option);
                         break;
-                    case 1: rmbrowser = editTestDoc.SelectSingleNode(String.Format(xpathOption, nameTest, nameBrowser, options));
-                            editTestDoc.SelectSingleNode(String.Format(xpathBrowser, nameTest, nameBrowser)).RemoveChild(rmbrowser);
+                    case 1: option = editTestDoc.SelectSingleNode(String.Format(xpathOption, nameTest, nameBrowser, options));
+                            editTestDoc.SelectSingleNode(String.Format(xpathBrowser, nameTest, nameBrowser)).RemoveChild(option);
                         break;
                 }
             }
@@ -513,20 +513,20 @@ namespace SeleniumForm.Config
         /// <param name="value"></param>
         public static void EditBrowserOptions(string nameTest, string nameBrowser, string options, string value, string oldNameOptions)
         {
-            XmlNode ed = null; // заглшука
+            XmlNode option = null; // заглшука
             for (int i = 0; i < 2; i++)
             {
                 switch (i)
                 {
                     // Looks the option up by its old name, so both its name and its value can
                     // change in one call.
-                    case 0: ed = testDoc.SelectSingleNode(String.Format(xpathOption, nameTest, nameBrowser, oldNameOptions));
+                    case 0: option = testDoc.SelectSingleNode(String.Format(xpathOption, nameTest, nameBrowser, oldNameOptions));
                         break;
-                    case 1: ed = editTestDoc.SelectSingleNode(String.Format(xpathOption, nameTest, nameBrowser, oldNameOptions));
+                    case 1: option = editTestDoc.SelectSingleNode(String.Format(xpathOption, nameTest, nameBrowser, oldNameOptions));
                         break;
                 }
-                ed.Attributes["name"].Value = options;
-                ed.Attributes["value"].Value = value;
+                option.Attributes["name"].Value = options;
+                option.Attributes["value"].Value = value;
             }
         }
 
@@ -594,22 +594,22 @@ namespace SeleniumForm.Config
         /// <param name="height"></param>
         public static void EditBrowserSize(string testName, string browserName, string width, string height)
         {
-            XmlNode point = null; //заглушка
+            XmlNode browser = null; //заглушка
             for (int i = 0; i < 2; i++)
             {
                 switch (i)
                 {
                     case 0:
-                        point = testDoc.SelectSingleNode(String.Format(xpathBrowser, testName, browserName));
+                        browser = testDoc.SelectSingleNode(String.Format(xpathBrowser, testName, browserName));
                         break;
                     case 1:
-                        point = editTestDoc.SelectSingleNode(String.Format(xpathBrowser, testName, browserName));
+                        browser = editTestDoc.SelectSingleNode(String.Format(xpathBrowser, testName, browserName));
                         break;
                 }
                 // The attributes must already exist; for older files call GetBrowserSize first,
                 // which adds them.
-                point.Attributes["width"].Value = width;
-                point.Attributes["height"].Value = height;
+                browser.Attributes["width"].Value = width;
+                browser.Attributes["height"].Value = height;
             }
         }
 
@@ -637,10 +637,10 @@ namespace SeleniumForm.Config
                     // Opera goes before any ie and phantomjs entries. Example: chrome, firefox, ie
                     // give allBrowsers 3 and one later browser, so index is 2 and opera goes after
                     // firefox.
-                    int countBrowserth = testDoc.SelectNodes(String.Format(xpathBrowser, nameTest, "ie")).Count;
-                    countBrowserth += testDoc.SelectNodes(String.Format(xpathBrowser, nameTest, "phantomjs")).Count;
-                    if (countBrowserth > 0)
-                        index = allBrowsers - countBrowserth;
+                    int browsersAfter = testDoc.SelectNodes(String.Format(xpathBrowser, nameTest, "ie")).Count;
+                    browsersAfter += testDoc.SelectNodes(String.Format(xpathBrowser, nameTest, "phantomjs")).Count;
+                    if (browsersAfter > 0)
+                        index = allBrowsers - browsersAfter;
                     else
                         index = allBrowsers;
                     break;
@@ -913,18 +913,18 @@ namespace SeleniumForm.Config
         /// <param name="testName">Имя теста</param>
         public static void AddRefCase(string testName, string nameSpace, string nameObject, string name, Dictionary<string, string> refCase)
         {
-            XmlNode parrent = null; //Заглушка
+            XmlNode parent = null; //Заглушка
             for (int i = 0; i < 2; i++)
             {
                 XmlElement elem = null; // заглушка
                 switch (i)
                 {
                     case 0: 
-                        parrent = testDoc.SelectSingleNode(String.Format(xpathTestCases, testName));
+                        parent = testDoc.SelectSingleNode(String.Format(xpathTestCases, testName));
                         elem = testDoc.CreateElement("ref-case");
                         break;
                     case 1:
-                        parrent = editTestDoc.SelectSingleNode(String.Format(xpathTestCases, testName));
+                        parent = editTestDoc.SelectSingleNode(String.Format(xpathTestCases, testName));
                         elem = editTestDoc.CreateElement("ref-case");
                         // Resolved values are written only to the working copy; the saved file
                         // keeps just the reference attributes, as EditDocument expects.
@@ -938,7 +938,7 @@ namespace SeleniumForm.Config
                 elem.SetAttribute("namespace", "config/namespaces/" + nameSpace);
                 elem.SetAttribute("object", nameObject);
                 elem.SetAttribute("name", name);
-                parrent.AppendChild(elem.Clone());
+                parent.AppendChild(elem.Clone());
             }
         }
 
@@ -948,18 +948,18 @@ namespace SeleniumForm.Config
         /// <param name="testName">Имя теста</param>
         public static void AddRefElement(string testName, string nameSpace, string nameObject, string name, Dictionary<string, string> refCase)
         {
-            XmlNode parrent = null;
+            XmlNode parent = null;
             for (int i = 0; i < 2; i++)
             {
                 XmlElement elem = null;
                 switch (i)
                 {
                     case 0:
-                        parrent = testDoc.SelectSingleNode(String.Format(xpathTestCases, testName));
+                        parent = testDoc.SelectSingleNode(String.Format(xpathTestCases, testName));
                         elem = testDoc.CreateElement("ref-element");
                         break;
                     case 1:
-                        parrent = editTestDoc.SelectSingleNode(String.Format(xpathTestCases, testName));
+                        parent = editTestDoc.SelectSingleNode(String.Format(xpathTestCases, testName));
                         elem = editTestDoc.CreateElement("ref-element");
                         // method and params go only into the working copy, while action, value and
                         // text are stored in both documents.
@@ -973,7 +973,7 @@ namespace SeleniumForm.Config
                 elem.SetAttribute("namespace", "config/namespaces/" + nameSpace);
                 elem.SetAttribute("object", nameObject);
                 elem.SetAttribute("name", name);
-                parrent.AppendChild(elem.Clone());
+                parent.AppendChild(elem.Clone());
             }
         }
 
@@ -984,21 +984,21 @@ namespace SeleniumForm.Config
         /// <param name="currentIndex">индекс тест-кейса(индекс позиции в курсоре)</param>
         public static void UpTestCase(string nameTest, int currentIndex)
         {
-            XmlNode obj = null;
+            XmlNode testCases = null;
             for (int i = 0; i < 2; i++)
             {
                 switch (i)
                 {
                     case 0: 
-                        obj = testDoc.SelectSingleNode(String.Format(xpathTestCases, nameTest));
+                        testCases = testDoc.SelectSingleNode(String.Format(xpathTestCases, nameTest));
                         break;
                     case 1:
-                        obj = editTestDoc.SelectSingleNode(String.Format(xpathTestCases, nameTest));
+                        testCases = editTestDoc.SelectSingleNode(String.Format(xpathTestCases, nameTest));
                         break;
                 }
                 // Moves step currentIndex in front of the one above it; currentIndex must be at
                 // least 1.
-                obj.InsertBefore(obj.ChildNodes[currentIndex], obj.ChildNodes[currentIndex - 1]);
+                testCases.InsertBefore(testCases.ChildNodes[currentIndex], testCases.ChildNodes[currentIndex - 1]);
             }
 
         }
@@ -1010,20 +1010,20 @@ namespace SeleniumForm.Config
         /// <param name="currentIndex">индекс теста(индекс позиции в курсоре)</param>
         public static void DownTestCase(string nameTest, int currentIndex)
         {
-            XmlNode obj = null;
+            XmlNode testCases = null;
             for (int i = 0; i < 2; i++)
             {
                 switch (i)
                 {
                     case 0:
-                        obj = testDoc.SelectSingleNode(String.Format(xpathTestCases, nameTest));
+                        testCases = testDoc.SelectSingleNode(String.Format(xpathTestCases, nameTest));
                         break;
                     case 1:
-                        obj = editTestDoc.SelectSingleNode(String.Format(xpathTestCases, nameTest));
+                        testCases = editTestDoc.SelectSingleNode(String.Format(xpathTestCases, nameTest));
                         break;
                 }
                 // currentIndex must be below the last position, or the reference node is null.
-                obj.InsertAfter(obj.ChildNodes[currentIndex], obj.ChildNodes[currentIndex + 1]);
+                testCases.InsertAfter(testCases.ChildNodes[currentIndex], testCases.ChildNodes[currentIndex + 1]);
             }
         }
 
@@ -1035,22 +1035,22 @@ namespace SeleniumForm.Config
         /// <param name="indexNewCase">индекс тест-кейса на кторый нужно заменить</param>
         public static void ReplaceCase(string nameTest, int indexOldCase, int indexNewCase)
         {
-            XmlNode obj = null;
+            XmlNode testCases = null;
             for (int i = 0; i < 2; i++)
             {
                 switch (i)
                 {
-                    case 0: obj = testDoc.SelectSingleNode(String.Format(xpathTestCases, nameTest));
+                    case 0: testCases = testDoc.SelectSingleNode(String.Format(xpathTestCases, nameTest));
                         break;
-                    case 1: obj = editTestDoc.SelectSingleNode(String.Format(xpathTestCases, nameTest));
+                    case 1: testCases = editTestDoc.SelectSingleNode(String.Format(xpathTestCases, nameTest));
                         break;
                 }
 
                 // The step at indexNewCase is moved in front of the old step, which is then
                 // removed by reference, so the new step may lie above or below it.
-                XmlNode oldCase = obj.ChildNodes[indexOldCase];
-                obj.InsertBefore(obj.ChildNodes[indexNewCase], oldCase);
-                obj.RemoveChild(oldCase);
+                XmlNode oldCase = testCases.ChildNodes[indexOldCase];
+                testCases.InsertBefore(testCases.ChildNodes[indexNewCase], oldCase);
+                testCases.RemoveChild(oldCase);
             }
         }
 
@@ -1061,10 +1061,10 @@ namespace SeleniumForm.Config
         /// <param name="indexCase">Номер позиции тест-кейса в листа OList</param>
         public static void DeleteCase(string testName, int indexCase)
         {
-            XmlNode obj = testDoc.SelectSingleNode(String.Format(xpathTestCases, testName));
-            obj.RemoveChild(obj.ChildNodes[indexCase]);
-            obj = editTestDoc.SelectSingleNode(String.Format(xpathTestCases, testName));
-            obj.RemoveChild(obj.ChildNodes[indexCase]);
+            XmlNode testCases = testDoc.SelectSingleNode(String.Format(xpathTestCases, testName));
+            testCases.RemoveChild(testCases.ChildNodes[indexCase]);
+            testCases = editTestDoc.SelectSingleNode(String.Format(xpathTestCases, testName));
+            testCases.RemoveChild(testCases.ChildNodes[indexCase]);
         }
 
         /// <summary>
@@ -1229,10 +1229,10 @@ namespace SeleniumForm.Config
         /// <param name="indexCase">индекс элемента</param>
         public static void DeleteNotSelectedCase(string testName, int indexCase)
         {
-            XmlNode obj = editTestDoc.SelectSingleNode(String.Format(xpathTestCases, testName));
+            XmlNode testCases = editTestDoc.SelectSingleNode(String.Format(xpathTestCases, testName));
             // Changes only the working copy, as GetSelectedTests does; testDoc keeps the step, so
             // indexes in the two documents no longer match until the working copy is rebuilt.
-            obj.RemoveChild(obj.ChildNodes[indexCase]);
+            testCases.RemoveChild(testCases.ChildNodes[indexCase]);
         }
     }
 }
