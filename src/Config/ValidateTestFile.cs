@@ -38,10 +38,10 @@ namespace SeleniumForm.Config
                 // loaded.
                 doc.XmlResolver = null;
                 doc.Load(pathTestFile);
-                XmlNodeList no = doc.GetElementsByTagName("tests");
-                // If there is no 'tests' element, no[0] is null and CheckTestsElement returns
-                // false, so the result stays false.
-                if (CheckTestsElement(no[0]))
+                XmlNodeList testsNodes = doc.GetElementsByTagName("tests");
+                // If there is no 'tests' element, testsNodes[0] is null and CheckTestsElement
+                // returns false, so the result stays false.
+                if (CheckTestsElement(testsNodes[0]))
                 {
                     XmlNodeList tests = doc.GetElementsByTagName("test");
                     if (tests != null)
@@ -54,7 +54,7 @@ namespace SeleniumForm.Config
                                 // fails, so errors from both are collected. The browsers element
                                 // must be the first child of the test and the test cases the
                                 // second.
-                                if (CheckBrowsersElement(tests[i].ChildNodes[0]) & ChechTestCaseAndRef(tests[i].ChildNodes[1]))
+                                if (CheckBrowsersElement(tests[i].ChildNodes[0]) & CheckTestCaseAndRef(tests[i].ChildNodes[1]))
                                 {
                                     // Only the first test can set the result to true. A later test
                                     // that passes leaves it as it is, and a later test that fails
@@ -238,22 +238,22 @@ namespace SeleniumForm.Config
             }
         }
 
-        private bool ChechTestCaseAndRef(XmlNode tmpTestCases)
+        private bool CheckTestCaseAndRef(XmlNode tmpTestCases)
         {
             try
             {
                 bool result = true;
-                XmlNodeList test = tmpTestCases.ChildNodes;
-                for (int i = 0; i < test.Count; i++)
+                XmlNodeList steps = tmpTestCases.ChildNodes;
+                for (int i = 0; i < steps.Count; i++)
                 {
                     //pega a lista de atributos do node
-                    XmlAttributeCollection currentTestAttributes = test[i].Attributes;
+                    XmlAttributeCollection currentStepAttributes = steps[i].Attributes;
 
                     //cada tipo (test-case, ref-case ou ref-element) tem atributos diferentes
                     string[] attr = new string[] { };
 
                     //Decide quais atributos são necessários
-                    switch (test[i].Name)
+                    switch (steps[i].Name)
                     {
                         case "test-case": //test-case
                             attr = new string[] { "action", "method", "params", "value" };
@@ -267,23 +267,23 @@ namespace SeleniumForm.Config
                         // An unknown element keeps an empty attribute list, so CheckAttribute
                         // passes it. It is reported only once, here.
                         default:
-                            error += string.Format(messageUnkElement, test[i].Name);
+                            error += string.Format(messageUnkElement, steps[i].Name);
                             result = false;
                             break;
                     }
 
                     //Verifica se o node tem os atributos necessários
-                    bool checkAttribute = CheckAttribute(attr, test[i], string.Format(messageNotAttr, tmpTestCases.ParentNode.Attributes.GetNamedItem("name").Value, i + 1, "{0}"));
+                    bool checkAttribute = CheckAttribute(attr, steps[i], string.Format(messageNotAttr, tmpTestCases.ParentNode.Attributes.GetNamedItem("name").Value, i + 1, "{0}"));
 
                     //Caso tenha, e caso não seja do tipo 'test-case', verifica se o arquivo de referẽncia existe
                     //Caso encontre, verifica se ele está no arquivo de configuração, caso não esteja, o adiciona.
                     if (checkAttribute)
                     {
-                        if (!test[i].Name.Equals("test-case"))
+                        if (!steps[i].Name.Equals("test-case"))
                         {
                             // A path such as namespace "pages" with object "login.xml" becomes
                             // "pages/login.xml".
-                            string pathRefFile = currentTestAttributes.GetNamedItem("namespace").Value + '/' + currentTestAttributes.GetNamedItem("object").Value;
+                            string pathRefFile = currentStepAttributes.GetNamedItem("namespace").Value + '/' + currentStepAttributes.GetNamedItem("object").Value;
                             if (!(CheckRefFile(pathRefFile)))
                                 result = false;
                         }
