@@ -32,11 +32,11 @@ namespace SeleniumForm.RefCases
         private Label TypeLabel;
         private IContainer components = null;
 
-        public AddCaseOrElement(string typ, string value, Dictionary<string, string> valueCase, string testName)
+        public AddCaseOrElement(string type, string value, Dictionary<string, string> valueCase, string testName)
         {
             InitializeComponent();
 
-            this.type = typ;
+            this.type = type;
             this.value = value;
             this.testName = testName;
             ObjectAndNamespace = new NamespaceAndObject();
@@ -163,17 +163,17 @@ namespace SeleniumForm.RefCases
             string name = NamespacesComboBox.Text + ObjectComboBox.Text + NameTextBox.Text;
             // Split returns one piece only when no banned character occurs, so "a/b" with '/'
             // banned yields 2.
-            int spliter = name.Split(Const.banFileNameChars,
+            int parts = name.Split(Const.banFileNameChars,
                 StringSplitOptions.None).Length;
             // Non-short-circuit | evaluates every condition; the result is the same as with ||.
-            if (spliter != 1 |
+            if (parts != 1 |
                     string.IsNullOrWhiteSpace(ObjectComboBox.Text) |
                     string.IsNullOrWhiteSpace(NameTextBox.Text) |
                     string.IsNullOrWhiteSpace(NamespacesComboBox.Text))
             {
                 // Empty fields disable the button without a message; only banned characters show
                 // an error.
-                error_text.Text = spliter != 1 ? errorNameMessage : "";
+                error_text.Text = parts != 1 ? errorNameMessage : "";
                 if (AddButton.Enabled == true)
                 {
                     AddButton.Enabled = false;

@@ -15,7 +15,7 @@ namespace SeleniumForm.RefCases
     {
         private Dictionary<string, Dictionary<string, string>> objectsNamespace = new Dictionary<string, Dictionary<string, string>>();
         private Dictionary<string, Dictionary<string, string>> nameElementAndCase = new Dictionary<string, Dictionary<string, string>>();
-        private string os = "";
+        private string separator = "";
 
         public NamespaceAndObject()
         {
@@ -24,11 +24,11 @@ namespace SeleniumForm.RefCases
             string osVersion = Environment.OSVersion.ToString().ToLower();
             if (osVersion.Split(new String[] { "indows" }, StringSplitOptions.None).Length > 1)
             {
-                os = @"\";
+                separator = @"\";
             }
             else
             {
-                os = "/";
+                separator = "/";
             }
             UpdateObjects();
             // No object is chosen yet, so both name lists start empty
@@ -36,7 +36,7 @@ namespace SeleniumForm.RefCases
         }
 
         private string defaultObject = "<object name=\"{0}\"></object>";
-        private string xpathElemetnOrCase = "//{0}[@name='{1}']";
+        private string xpathElementOrCase = "//{0}[@name='{1}']";
 
         private void UpdateObjects()
         {
@@ -50,7 +50,7 @@ namespace SeleniumForm.RefCases
                 {
                     // Full path is the namespace root, then folder, separator and file name; the
                     // root is concatenated as is, so it must end with a separator.
-                    objectsNamespace[namespaces[i]].Add(objects[j], ConfigFile.GetPathNamespace() + namespaces[i] + os + objects[j]);
+                    objectsNamespace[namespaces[i]].Add(objects[j], ConfigFile.GetPathNamespace() + namespaces[i] + separator + objects[j]);
                 }
             }
         }
@@ -135,11 +135,11 @@ namespace SeleniumForm.RefCases
             nameElementAndCase[type].Remove(nameElement);
             XmlDocument selectObj = new XmlDocument();
             selectObj.XmlResolver = null;
-            selectObj.Load(ConfigFile.GetPathNamespace() + namespaceName + os + objectName);
+            selectObj.Load(ConfigFile.GetPathNamespace() + namespaceName + separator + objectName);
             // The container tag is the type plus "s" ("elements" or "test-cases"); the node must
             // be a direct child of the first such container.
-            selectObj.GetElementsByTagName(type + "s")[0].RemoveChild(selectObj.SelectSingleNode(String.Format(xpathElemetnOrCase, type, nameElement)));
-            selectObj.Save(ConfigFile.GetPathNamespace() + namespaceName + os + objectName);
+            selectObj.GetElementsByTagName(type + "s")[0].RemoveChild(selectObj.SelectSingleNode(String.Format(xpathElementOrCase, type, nameElement)));
+            selectObj.Save(ConfigFile.GetPathNamespace() + namespaceName + separator + objectName);
         }
 
         public void AddCaseOrElement(string type, string namespaceName, string objectName, string nameElement, Dictionary<string, string> dataElement)
@@ -147,7 +147,7 @@ namespace SeleniumForm.RefCases
             XmlNode nodeParent = null;
             XmlDocument selectObj = new XmlDocument();
             selectObj.XmlResolver = null;
-            selectObj.Load(ConfigFile.GetPathNamespace() + namespaceName + os + objectName);
+            selectObj.Load(ConfigFile.GetPathNamespace() + namespaceName + separator + objectName);
             // An empty cache for this type is read as the file having no container yet, so one is
             // created under the first object tag; FillNameElementAndCase must run first for an
             // object that already holds entries.
@@ -181,7 +181,7 @@ namespace SeleniumForm.RefCases
                 nodeParent = selectObj.GetElementsByTagName("elements")[0];   //объект всегда первый
             }            
             nodeParent.AppendChild(newElementOrCase);            
-            selectObj.Save(ConfigFile.GetPathNamespace() + namespaceName + os + objectName);
+            selectObj.Save(ConfigFile.GetPathNamespace() + namespaceName + separator + objectName);
         }
 
         public void CreateNamespace(string namespaceName)
@@ -195,7 +195,7 @@ namespace SeleniumForm.RefCases
             // The object name is put into the markup unescaped, so quotes or angle brackets in it
             // break LoadXml.
             xDoc.LoadXml(String.Format(defaultObject, objectName));
-            xDoc.Save(ConfigFile.GetPathNamespace() + namespaceName + os + objectName);            
+            xDoc.Save(ConfigFile.GetPathNamespace() + namespaceName + separator + objectName);            
             // A new object holds no entries yet
             ClearNameElementAndCase();
         }
@@ -256,7 +256,7 @@ namespace SeleniumForm.RefCases
             selectObj.Load(objectsNamespace[namespaceName][objectName]);
             // The name is placed inside single quotes in the XPath, so a name with an apostrophe
             // breaks the query; no match yields null and the next line throws.
-            XmlNode select = selectObj.SelectSingleNode(String.Format(xpathElemetnOrCase, type, nameElement));
+            XmlNode select = selectObj.SelectSingleNode(String.Format(xpathElementOrCase, type, nameElement));
             if (attribute.Equals("text"))
             {
                 select.InnerText = value;
