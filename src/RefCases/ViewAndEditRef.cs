@@ -164,17 +164,17 @@ namespace SeleniumForm.RefCases
             {
                 return;
             }
-            // Despite its name, this variable holds the column index; 7 is the checkbox column.
-            int RowIndex = e.ColumnIndex;
-            if (RowIndex == 7)
+            // 7 is the checkbox column.
+            int columnIndex = e.ColumnIndex;
+            if (columnIndex == 7)
             {
                 // The tick is only the cell's edited value until it is committed.
                 ElementGrid.CommitEdit(DataGridViewDataErrorContexts.Commit);
                 // Selecting column 6 and then column 7 again moves the selection off the checkbox
                 // and back; the tick value is read from the current row right after.
                 ElementGrid.Rows[ElementGrid.CurrentRow.Index].Cells[6].Selected = true;
-                ElementGrid.Rows[ElementGrid.CurrentRow.Index].Cells[RowIndex].Selected = true;
-                if (Convert.ToBoolean(ElementGrid.Rows[ElementGrid.CurrentRow.Index].Cells[RowIndex].Value))
+                ElementGrid.Rows[ElementGrid.CurrentRow.Index].Cells[columnIndex].Selected = true;
+                if (Convert.ToBoolean(ElementGrid.Rows[ElementGrid.CurrentRow.Index].Cells[columnIndex].Value))
                 {
                     if (!ButtonPaste.Enabled)
                     {
@@ -188,7 +188,7 @@ namespace SeleniumForm.RefCases
                     bool setEnable = false;
                     for(int i = 0; i < ElementGrid.Rows.Count; i++)
                     {
-                        if (Convert.ToBoolean(ElementGrid.Rows[i].Cells[RowIndex].Value))
+                        if (Convert.ToBoolean(ElementGrid.Rows[i].Cells[columnIndex].Value))
                         {
                             setEnable = true;
                             break;
@@ -207,23 +207,23 @@ namespace SeleniumForm.RefCases
         {
             Dictionary<string, Dictionary<string, List<string>>> ReturnedList = new Dictionary<string, Dictionary<string, List<string>>>();
             // The key order must match the grid columns 0 to 5, because column i is stored under
-            // arr[i].
-            string[] arr = new string[] { "name", "action", "method", "params", "value", "text" };
+            // attributes[i].
+            string[] attributes = new string[] { "name", "action", "method", "params", "value", "text" };
             // The outer key is the current type text, so the caller gets a single entry for
             // "element" or "test-case". Every one of the six lists gets one value per ticked row,
             // so all lists have the same length.
             ReturnedList.Add(TypeComboBox.Text, new Dictionary<string, List<string>>());
-            for (int i = 0; i < arr.Length; i++)
+            for (int i = 0; i < attributes.Length; i++)
             {
-                ReturnedList[TypeComboBox.Text].Add(arr[i], new List<string>());
+                ReturnedList[TypeComboBox.Text].Add(attributes[i], new List<string>());
             }
             for (int j = 0; j < ElementGrid.Rows.Count; j++)
             {
                 if (Convert.ToBoolean(ElementGrid.Rows[j].Cells[7].Value))
                 {
-                    for(int i = 0; i < 6; i++)
+                    for(int i = 0; i < attributes.Length; i++)
                     {
-                        ReturnedList[TypeComboBox.Text][arr[i]].Add(ElementGrid.Rows[j].Cells[i].Value.ToString());
+                        ReturnedList[TypeComboBox.Text][attributes[i]].Add(ElementGrid.Rows[j].Cells[i].Value.ToString());
                     }
                 }
             }
@@ -266,33 +266,33 @@ namespace SeleniumForm.RefCases
                     // reaches EditObject.
                     if (ElementGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != oldValue)
                     {
-                        string str = "";
-                        // Columns 0 and 1 map to no field, so str stays empty. Both are read-only
-                        // in the designer, so they are not edited in practice.
+                        string attribute = "";
+                        // Columns 0 and 1 map to no field, so attribute stays empty. Both are
+                        // read-only in the designer, so they are not edited in practice.
                         switch (e.ColumnIndex)
                         {
                             case 2:
                                 {
-                                    str = "method";
+                                    attribute = "method";
                                     break;
                                 }
                             case 3:
                                 {
-                                    str = "params";
+                                    attribute = "params";
                                     break;
                                 }
                             case 4:
                                 {
-                                    str = "value";
+                                    attribute = "value";
                                     break;
                                 }
                             case 5:
                                 {
-                                    str = "text";
+                                    attribute = "text";
                                     break;
                                 }
                         }
-                        ObjectAndNamespace.EditObject(NamespaceComboBox.Text, ObjectComboBox.Text, ElementGrid.Rows[e.RowIndex].Cells[0].Value.ToString(), str, ElementGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString(), TypeComboBox.Text);
+                        ObjectAndNamespace.EditObject(NamespaceComboBox.Text, ObjectComboBox.Text, ElementGrid.Rows[e.RowIndex].Cells[0].Value.ToString(), attribute, ElementGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString(), TypeComboBox.Text);
                         // This value is overwritten just below, where oldValue is set to null.
                         oldValue = "";
                     }
@@ -324,7 +324,7 @@ namespace SeleniumForm.RefCases
             ElementGrid.Rows.Clear();
             if (!String.IsNullOrWhiteSpace(TypeComboBox.Text))
             {
-                Dictionary<string, Dictionary<string, string[]>> mydic = ObjectAndNamespace.GetValueElementOrCase(NamespaceComboBox.Text, ObjectComboBox.Text, TypeComboBox.Text);
+                Dictionary<string, Dictionary<string, string[]>> entries = ObjectAndNamespace.GetValueElementOrCase(NamespaceComboBox.Text, ObjectComboBox.Text, TypeComboBox.Text);
                 // Columns 2 to 5 are reset to editable and white first, because an earlier element
                 // view turns columns 4 and 5 gray and read-only.
                 for (int i = 2; i < 6; i++)
@@ -334,9 +334,9 @@ namespace SeleniumForm.RefCases
                 }
                 if (TypeComboBox.Text.Equals("test-case"))
                 {
-                    for (int i = 0; i < mydic[TypeComboBox.Text]["name"].Length; i++)
+                    for (int i = 0; i < entries[TypeComboBox.Text]["name"].Length; i++)
                     {
-                        ElementGrid.Rows.Add(mydic[TypeComboBox.Text]["name"][i], mydic[TypeComboBox.Text]["action"][i], mydic[TypeComboBox.Text]["method"][i], mydic[TypeComboBox.Text]["params"][i], mydic[TypeComboBox.Text]["value"][i], mydic[TypeComboBox.Text]["text"][i], "X", false);
+                        ElementGrid.Rows.Add(entries[TypeComboBox.Text]["name"][i], entries[TypeComboBox.Text]["action"][i], entries[TypeComboBox.Text]["method"][i], entries[TypeComboBox.Text]["params"][i], entries[TypeComboBox.Text]["value"][i], entries[TypeComboBox.Text]["text"][i], "X", false);
                         // In a test-case row, an empty params cell also locks the method cell
                         // before it; empty value or text cells lock only themselves.
                         for (int j = 3; j < 6; j++)
@@ -356,12 +356,12 @@ namespace SeleniumForm.RefCases
                 }
                 else
                 {
-                    for (int i = 0; i < mydic[TypeComboBox.Text]["name"].Length; i++)
+                    for (int i = 0; i < entries[TypeComboBox.Text]["name"].Length; i++)
                     {
                         // Element entries have only name, method and params, so the other data
                         // cells get empty strings; "X" is the delete button text and false leaves
                         // the row unticked.
-                        ElementGrid.Rows.Add(mydic[TypeComboBox.Text]["name"][i], "", mydic[TypeComboBox.Text]["method"][i], mydic[TypeComboBox.Text]["params"][i], "", "", "X", false);
+                        ElementGrid.Rows.Add(entries[TypeComboBox.Text]["name"][i], "", entries[TypeComboBox.Text]["method"][i], entries[TypeComboBox.Text]["params"][i], "", "", "X", false);
                     }
                     for (int i = 4; i < 6; i++)
                     {
