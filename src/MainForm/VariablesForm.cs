@@ -45,7 +45,7 @@ namespace SeleniumForm.MainForm
 
         private bool CheckVariableName(string newVariableName)
         {
-            bool rows = true;
+            bool unique = true;
             string[] variables = TestFile.GetNamesVariables();
             for (int i = 0; i < variables.Length; i++)
             {
@@ -56,12 +56,12 @@ namespace SeleniumForm.MainForm
                     // Only the name column goes through this check, so a duplicate name is refused.
                     if (newVariableName.Equals(variables[i]))
                     {
-                        rows = false;
+                        unique = false;
                         break;
                     }
                 }
             }
-            return rows;
+            return unique;
         }
 
         /// <summary>
@@ -71,9 +71,9 @@ namespace SeleniumForm.MainForm
         private string CreateVariableName()
         {
             int i = 1;
-            bool checkRepiter = true;
+            bool searching = true;
             string[] variables = TestFile.GetNamesVariables();
-            while (checkRepiter)
+            while (searching)
             {
                 if (variables.Length > 0)
                 {
@@ -90,14 +90,14 @@ namespace SeleniumForm.MainForm
                         {
                             if ((j + 1) == variables.Length)
                             {
-                                checkRepiter = false;
+                                searching = false;
                             }
                         }
                     }
                 }
                 else
                 {
-                    checkRepiter = false;
+                    searching = false;
                 }
             }
             return "variable" + i.ToString();

@@ -108,23 +108,23 @@ namespace SeleniumForm.Result
                         c.Nodes[c.Nodes.Count - 1].ForeColor = Color.Red;
                     }
 
-                    //add var of command
-                    foreach (XmlNode var in command.ChildNodes)
+                    //add parameter of command
+                    foreach (XmlNode parameter in command.ChildNodes)
                     {
-                        //type of var   
-                        if (!var.Name.Equals(textErrorMessage))
+                        //type of parameter   
+                        if (!parameter.Name.Equals(textErrorMessage))
                         {
                             TreeNode v = c.Nodes[c.Nodes.Count - 1];
                             // The parameter label is its first attribute and its outcome the
                             // second, by position, so attribute order in the report matters here.
-                            v.Nodes.Add(var.Attributes[0].Value);
+                            v.Nodes.Add(parameter.Attributes[0].Value);
 
                             //set color fail or success
-                            if (var.Attributes[1].Value.ToLower().Equals(valueTrue))
+                            if (parameter.Attributes[1].Value.ToLower().Equals(valueTrue))
                             {
                                 v.Nodes[v.Nodes.Count - 1].ForeColor = Color.Green;
                             }
-                            else if (!var.Attributes[1].Value.ToLower().Equals(valueSkip))
+                            else if (!parameter.Attributes[1].Value.ToLower().Equals(valueSkip))
                             {
                                 v.Nodes[v.Nodes.Count - 1].ForeColor = Color.Red;
                             }

@@ -23,7 +23,7 @@ namespace SeleniumForm.TestForm
 
         private const string fieldEmptyMessage = "Поле не может быть пустым";
         private const string existAttrMessage = "Данный атрибут уже присутствует в списке";
-        private const string defaulSizeItem = "default(maximize)";
+        private const string defaultSizeItem = "default(maximize)";
         private const string otherSize = "other";
         private const string valueSizeTemplate = "{0}x{1}";
         private const string valueSizeDefault = "0x0";
@@ -104,11 +104,11 @@ namespace SeleniumForm.TestForm
                 // Keys that exist only in the test file are appended to the config as well. This
                 // keeps grid row i matching config entry i for later index-based edits.
                 // They are the test's own options, so they are listed checked.
-                configOptions = testOptions.Keys.ToArray();
-                for (int i = 0; i < configOptions.Length; i++)
+                string[] testOnlyOptions = testOptions.Keys.ToArray();
+                for (int i = 0; i < testOnlyOptions.Length; i++)
                 {
-                    ParamsGrid.Rows.Add(configOptions[i], testOptions[configOptions[i]], true);
-                    ConfigFile.AddBrowserOption(this.Text, configOptions[i]);
+                    ParamsGrid.Rows.Add(testOnlyOptions[i], testOptions[testOnlyOptions[i]], true);
+                    ConfigFile.AddBrowserOption(this.Text, testOnlyOptions[i]);
                 }
 
                 // The value cell of an unchecked row is locked and greyed out, text included,
@@ -159,8 +159,8 @@ namespace SeleniumForm.TestForm
             // Detached while the saved size is loaded so that setting SelectedIndex does not write
             // the size straight back to the test file. It is reattached at the end.
             sizeComboBox.SelectedIndexChanged -= sizeComboBox_SelectedIndexChanged;
-            configOptions = TestFile.GetBrowserSize(testName, browserName);
-            string size = String.Format(valueSizeTemplate, configOptions[0], configOptions[1]);
+            string[] browserSize = TestFile.GetBrowserSize(testName, browserName);
+            string size = String.Format(valueSizeTemplate, browserSize[0], browserSize[1]);
             // A stored size of "0x0" means the default (maximized) window, item 0. Any other size
             // that is not in the list selects "other", the last item, and fills the width and
             // height boxes.
@@ -174,8 +174,8 @@ namespace SeleniumForm.TestForm
                 {
                     sizeComboBox.SelectedIndex = sizeComboBox.Items.Count - 1;
                     visibleWidthAndHeight(true);
-                    widthTextBox.Text = configOptions[0];
-                    heightTextBox.Text = configOptions[1];
+                    widthTextBox.Text = browserSize[0];
+                    heightTextBox.Text = browserSize[1];
                 }
             }
             else
@@ -446,7 +446,7 @@ namespace SeleniumForm.TestForm
 
             switch (sizeComboBox.Text)
             {
-                case defaulSizeItem:
+                case defaultSizeItem:
                     {
                         visibleWidthAndHeight(false);
                         break;
