@@ -573,8 +573,8 @@ namespace SeleniumForm.Config
                             browser = editTestDoc.SelectSingleNode(String.Format(xpathBrowser, testName, browserName));
                             break;
                     }
-                    ((XmlElement) browser).SetAttribute("width", 0.ToString());
-                    ((XmlElement) browser).SetAttribute("height", 0.ToString());
+                    ((XmlElement) browser).SetAttribute("width", "0");
+                    ((XmlElement) browser).SetAttribute("height", "0");
                 }
             }
             string[] size = new string[2];
@@ -668,8 +668,8 @@ namespace SeleniumForm.Config
 
                 XmlElement elem = document.CreateElement("browser");
                 elem.SetAttribute("name", nameBrowser);
-                elem.SetAttribute("width", 0.ToString());
-                elem.SetAttribute("height", 0.ToString());
+                elem.SetAttribute("width", "0");
+                elem.SetAttribute("height", "0");
                 // Only the working copy gets windowspath, matching what EditDocument produces.
                 if (i == 1)
                 {
@@ -715,7 +715,7 @@ namespace SeleniumForm.Config
         {
             // Reads wait as an integer; a value that is not a number makes Convert.ToInt32 throw
             // FormatException.
-            return Convert.ToInt32(editTestDoc.SelectSingleNode(String.Format(xpathBrowsers, nameTest)).Attributes["wait"].Value.ToString());
+            return Convert.ToInt32(editTestDoc.SelectSingleNode(String.Format(xpathBrowsers, nameTest)).Attributes["wait"].Value);
         }
 
         /// <summary>
@@ -1073,10 +1073,9 @@ namespace SeleniumForm.Config
         /// <param name="testName">Название теста</param>
         public static void AddTest(string testName)
         {
-            // The count is taken before appending, so the new test is found at index countTests.
-            int countTests = 0;
             XmlNodeList tests = testDoc.GetElementsByTagName("test");
-            countTests = tests.Count;
+            // The count is taken before appending, so the new test is found at index countTests.
+            int countTests = tests.Count;
             XmlNode test = null; // заглушка что бы не присваивать не нфчего значения
             for (int i = 0; i < 2; i++)
             {

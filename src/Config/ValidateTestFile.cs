@@ -128,7 +128,7 @@ namespace SeleniumForm.Config
 
                 string[] attr = new string[] { "name", "screen_error" };
 
-                for (int k = 0; k < 2; k++)
+                for (int k = 0; k < attr.Length; k++)
                 {
                     if (currentTestAttributes.GetNamedItem(attr[k]) == null)
                     {
@@ -140,8 +140,7 @@ namespace SeleniumForm.Config
                 // Convert.ToBoolean accepts only "true" or "false", in any case, so any other
                 // value throws. That exception is caught, its message kept, and the test counts as
                 // invalid. A missing attribute also ends up in the catch.
-                bool var = Convert.ToBoolean(currentTestAttributes.GetNamedItem("screen_error").Value);
-                string name = currentTestAttributes.GetNamedItem("name").Value;
+                Convert.ToBoolean(currentTestAttributes.GetNamedItem("screen_error").Value);
 
 
                 return result;

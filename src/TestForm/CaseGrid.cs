@@ -122,13 +122,13 @@ namespace SeleniumForm.TestForm
         {
             // Any key stored in the constructor resolves. An unknown name throws
             // KeyNotFoundException.
-            return (string)this.actionAllItems[actionForm][0];
+            return this.actionAllItems[actionForm][0];
         }
 
         public string GetActionForm(string actionXml)
         {
             // Same lookup as GetActionXML: a code key stores its display name at index 0.
-            return (string)this.actionAllItems[actionXml][0];
+            return this.actionAllItems[actionXml][0];
         }
 
         public int GetNumberActiveField(string action) 
