@@ -139,7 +139,7 @@ namespace SeleniumForm.Config
 
                 // Convert.ToBoolean accepts only "true" or "false", in any case, so any other
                 // value throws. That exception is caught, its message kept, and the test counts as
-                // invalid. A missing attribute also ends up in the catch.
+                // invalid. A missing screen_error also ends up in the catch.
                 Convert.ToBoolean(currentTestAttributes.GetNamedItem("screen_error").Value);
 
 
